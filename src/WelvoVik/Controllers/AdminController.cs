@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using WelvoVik.Models;
+
+namespace WelvoVik.Controllers
+{
+    public class AdminController : Controller
+    {
+        public ActionResult admin(string name)
+        {
+            if (name == "1234")
+            {
+                List<Order> orderproducts = new List<Order>();
+
+                orderproducts = new AdminRepository().getallproducts();
+
+                return View(orderproducts);
+            }
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+        }
+        public ActionResult Chart(string name)
+        {
+            if (name == "1234")
+            {
+                List<string> list = new List<string>();
+
+               
+                list = new AdminRepository().getChartData();
+
+               
+
+                double total = double.Parse(list[0]) + double.Parse(list[1]) + double.Parse(list[2]);
+                //define scale
+                double scale = 1 * 360;
+                //count singe chart (pixel/item)
+                double angleA_double = double.Parse(list[0]) / total * scale;
+                double angleB_double = double.Parse(list[1]) / total * scale;
+                double angleC_double = double.Parse(list[2]) / total * scale;
+
+                //recount total
+                total = angleA_double + angleB_double + angleC_double;
+
+                //convert to int
+                Int16 angleA = Convert.ToInt16(angleA_double);
+                Int16 angleB = Convert.ToInt16(angleB_double);
+                Int16 angleC = Convert.ToInt16(angleC_double);
+
+                //recount total (int)
+                Int16 totalInt;
+                totalInt = (Int16)(angleA + angleB + angleC);
+
+                if (totalInt < 360)
+                    angleA = (Int16)(angleA + (360 - totalInt));
+
+                else if (totalInt > 360)
+                    angleA = (Int16)(angleA - (totalInt - 360));
+
+
+                ViewBag.a = angleA.ToString();
+                ViewBag.b = angleB.ToString();
+                ViewBag.c = angleC.ToString();
+
+              
+
+                return View();
+            }
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+        }
+
+        public ActionResult Products(string name)
+        {
+            if (name == "1234")
+            {
+                return View();
+            }
+            else
+            {
+                return RedirectToAction("Index", "Home");
+            }
+        }
+
+        [HttpPost]
+        public ActionResult RemoveCompleted()
+        {
+            new AdminRepository().removedelivered();
+
+            return RedirectToAction("admin", "Admin", new { name = "Admin", name1 = "admin", name2 = "1234" });
+        }
+
+
+
+        public JsonResult chstatus(string id)
+        {
+            new AdminRepository().chstatus(id);
+
+            return Json(true, JsonRequestBehavior.AllowGet);
+        }
+
+        [HttpPost]
+        public ActionResult AddProduct(string Name, string Description, string Price)
+        {
+            new AdminRepository().addproduct(Name, Description, Price);
+
+            return RedirectToAction("Products", "Admin", new { name = "Admin", name1 = "Products", name2 = "1234" });
+        }
+
+        [HttpPost]
+        public ActionResult DelProduct(string Name)
+        {
+
+            new AdminRepository().delproduct(Name);
+            return RedirectToAction("Products", "Admin", new { name = "Admin", name1 = "Products", name2 = "1234" });
+        }
+
+
+
+    }
+}

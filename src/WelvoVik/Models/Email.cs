@@ -1,0 +1,9 @@
+namespace WelvoVik.Models
+{
+    public partial class Email
+    {
+        public int Id { get; set; }
+
+        public string Email1 { get; set; }
+    }
+}
