@@ -1,0 +1,1 @@
+<%@ Application Inherits="WelvoVik.MvcApplication" Language="C#" %>

@@ -1,0 +1,6 @@
+namespace WelvoVik.Models
+{
+    public interface IAdminRepository
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace WelvoVik.Models
+{
+    using System;
+
+    public partial class OrderProduct
+    {
+        public int Id { get; set; }
+        public Nullable<int> OrderId { get; set; }
+        public Nullable<int> ProductId { get; set; }
+
+        public virtual Order Order { get; set; }
+    }
+}
