@@ -92,7 +92,7 @@ namespace WelvoVik.Controllers
         {
             new AdminRepository().removedelivered();
 
-            return RedirectToAction("admin", "Admin", new { name = "Admin", name1 = "admin", name2 = "1234" });
+            return RedirectToAction("admin", "Admin", new { name = "1234" });
         }
 
 
@@ -109,7 +109,7 @@ namespace WelvoVik.Controllers
         {
             new AdminRepository().addproduct(Name, Description, Price);
 
-            return RedirectToAction("Products", "Admin", new { name = "Admin", name1 = "Products", name2 = "1234" });
+            return RedirectToAction("Products", "Admin", new { name = "1234" });
         }
 
         [HttpPost]
@@ -117,7 +117,7 @@ namespace WelvoVik.Controllers
         {
 
             new AdminRepository().delproduct(Name);
-            return RedirectToAction("Products", "Admin", new { name = "Admin", name1 = "Products", name2 = "1234" });
+            return RedirectToAction("Products", "Admin", new { name = "1234" });
         }
 
 
