@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 site=$PWD/src/WelvoVik run=$PWD/.run
-command -v fastcgi-mono-server4 nginx pg_ctlcluster mcs curl >/dev/null || { apt-get update -q &&
+which fastcgi-mono-server4 nginx pg_ctlcluster mcs curl >/dev/null || { apt-get update -q &&
   DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-complete mono-fastcgi-server4 nginx postgresql curl; }
 
 # PostgreSQL: a role and a new database, loaded from the SQL file that ships with the site
