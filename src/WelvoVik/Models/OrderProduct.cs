@@ -7,7 +7,5 @@ namespace WelvoVik.Models
         public int Id { get; set; }
         public Nullable<int> OrderId { get; set; }
         public Nullable<int> ProductId { get; set; }
-
-        public virtual Order Order { get; set; }
     }
 }
