@@ -6,21 +6,22 @@ check() { # NAME ACTUAL EXPECTED
   if [ "$2" = "$3" ]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL $1: got '$2', expected '$3'"; fi
 }
 get() { curl -s "$site$1"; }
+redirect() { curl -s -o /dev/null -w '%{redirect_url}' "$@"; }
 page() { # PATH: its status, and whether the layout framed it
   local out; out=$(curl -s -w '\n%{http_code}' "$site$1")
   echo "$(tail -1 <<<"$out") $(grep -c 'href="/Home/Track"' <<<"$out")"
 }
 for p in /Home/About /Home/Jobs /Home/Contact /Home/Index /Home/Track; do check "page $p" "$(page $p)" "200 1"; done
 
-check "areas from the database" "$(curl -s $site/Home/cities)" '["Abdoun","Sweifieh","University Street"]'
+check "areas from the database" "$(get /Home/cities)" '["Abdoun","Sweifieh","University Street"]'
 
 # a customer: area, menu, cart, order, tracking
 check "a served area" "$(curl -s -d name=Abdoun $site/Home/cities1)" true
 check "an area not served" "$(curl -s -d name=Paris $site/Home/cities1)" false
 menu=$(curl -sL -d area=Sweifieh $site/Home/Ordering)
 check "the area's menu" "$(grep -c -e 'href="/Home/Track"' -e 'fee: 3 JD. Delivery time: 40 minutes.' -e 'data-name="Knafeh"' <<<"$menu")" 3
-check "a menu without an area leads Home" "$(curl -s -o /dev/null -w '%{redirect_url}' $site/Order/OrderMain)" "$site/"
-check "Index1 leads Home" "$(curl -s -o /dev/null -w '%{redirect_url}' $site/Home/Index1)" "$site/"
+check "a menu without an area leads Home" "$(redirect $site/Order/OrderMain)" "$site/"
+check "Index1 leads Home" "$(redirect $site/Home/Index1)" "$site/"
 get "/Order/feel?name1=Mansaf&description1=Lamb&price1=8" >/dev/null
 check "the cart" "$(get "/Order/feel?name1=Knafeh&description1=Pastry&price1=3")" \
   '[{"Name":"Mansaf","Price":"8","Desc":"Lamb"},{"Name":"Knafeh","Price":"3","Desc":"Pastry"}]'
@@ -46,7 +47,7 @@ for p in "/Admin/admin?name=1234" "/Admin/Products?name=1234" "/Admin/Chart?name
 check "page /Shared/_Product" "$(get /Shared/_Product)" "<p>Jordan</p>"
 check "the orders" "$(get "/Admin/admin?name=1234" | grep -c -e "<td>$order</td><td>Ali</td>" -e "<td>$other</td><td>Huda</td>")" 2
 for p in admin Products Chart; do
-  check "$p with a wrong password leads Home" "$(curl -s -o /dev/null -w '%{redirect_url}' "$site/Admin/$p?name=123")" "$site/"
+  check "$p with a wrong password leads Home" "$(redirect "$site/Admin/$p?name=123")" "$site/"
 done
 check "the chart follows the ordered items" "$(get "/Admin/Chart?name=1234" | grep -o '[A-Za-z]*: [0-9]*&deg;' | tr '\n' ' ')" \
   "Meals: 180&deg; Drinks: 90&deg; Desserts: 90&deg; "
@@ -55,16 +56,16 @@ for s in delivered complete complete; do
   check "the order steps to $s" "$(get "/Home/checkOrder?orderid=$order")" "\"$s\""
 done
 check "removing completed orders comes back to the orders" \
-  "$(curl -s -o /dev/null -w '%{redirect_url}' -X POST $site/Admin/RemoveCompleted)" "$site/Admin/admin?name=1234"
+  "$(redirect -X POST $site/Admin/RemoveCompleted)" "$site/Admin/admin?name=1234"
 check "only the completed order is gone, with its items and bill" "$(db "SELECT (SELECT string_agg(\"Id\"::text, ',') FROM \"Orders\"),
   (SELECT string_agg(DISTINCT \"OrderId\"::text, ',') FROM \"OrderProducts\"), (SELECT string_agg(\"OrderId\"::text, ',') FROM \"Bills\")")" \
   "$other|$other|$other"
-check "adding a product comes back to the products" "$(curl -s -o /dev/null -w '%{redirect_url}' \
+check "adding a product comes back to the products" "$(redirect \
   -d 'Name=Mandi&Description=Rice+and+lamb&Price=7' $site/Admin/AddProduct)" "$site/Admin/Products?name=1234"
 meals() { curl -sL -d area=Abdoun $site/Home/Ordering | sed -n '/<h3>Meals/,/<h3>Drinks/p' | grep -c 'data-name="Mandi"'; }
 check "the added product is on the menu as a meal" "$(meals)" 1
 check "deleting a product comes back to the products" \
-  "$(curl -s -o /dev/null -w '%{redirect_url}' -d Name=Mandi $site/Admin/DelProduct)" "$site/Admin/Products?name=1234"
+  "$(redirect -d Name=Mandi $site/Admin/DelProduct)" "$site/Admin/Products?name=1234"
 check "the deleted product is off the menu" "$(meals)" 0
 
 echo "$pass passed, $fail failed"
