@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Web;
 using System.Web.Mvc;
 using WelvoVik.Models;
@@ -8,9 +9,17 @@ namespace WelvoVik.Controllers
 {
     public class AdminController : Controller
     {
+        // the password (a setting) is posted once, from the layout's form; the session then keeps the admin signed in
+        private bool IsAdmin(string name)
+        {
+            if (Request.HttpMethod == "POST" && name == ConfigurationManager.AppSettings["AdminPassword"])
+                Session["admin"] = true;
+            return Session["admin"] != null;
+        }
+
         public ActionResult admin(string name)
         {
-            if (name == "1234")
+            if (IsAdmin(name))
             {
                 List<Order> orderproducts = new List<Order>();
 
@@ -25,7 +34,7 @@ namespace WelvoVik.Controllers
         }
         public ActionResult Chart(string name)
         {
-            if (name == "1234")
+            if (IsAdmin(name))
             {
                 List<string> list = new List<string>();
 
@@ -35,6 +44,7 @@ namespace WelvoVik.Controllers
                
 
                 double total = double.Parse(list[0]) + double.Parse(list[1]) + double.Parse(list[2]);
+                if (total == 0) total = 1; // nothing sold yet: every angle stays 0
                 //define scale
                 double scale = 1 * 360;
                 //count singe chart (pixel/item)
@@ -54,7 +64,7 @@ namespace WelvoVik.Controllers
                 Int16 totalInt;
                 totalInt = (Int16)(angleA + angleB + angleC);
 
-                if (totalInt < 360)
+                if (totalInt < 360 && totalInt > 0)
                     angleA = (Int16)(angleA + (360 - totalInt));
 
                 else if (totalInt > 360)
@@ -77,7 +87,7 @@ namespace WelvoVik.Controllers
 
         public ActionResult Products(string name)
         {
-            if (name == "1234")
+            if (IsAdmin(name))
             {
                 return View();
             }
@@ -90,15 +100,17 @@ namespace WelvoVik.Controllers
         [HttpPost]
         public ActionResult RemoveCompleted()
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             new AdminRepository().removedelivered();
 
-            return RedirectToAction("admin", "Admin", new { name = "1234" });
+            return RedirectToAction("admin", "Admin");
         }
 
 
 
         public JsonResult chstatus(string id)
         {
+            if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
             new AdminRepository().chstatus(id);
 
             return Json(true, JsonRequestBehavior.AllowGet);
@@ -107,17 +119,19 @@ namespace WelvoVik.Controllers
         [HttpPost]
         public ActionResult AddProduct(string Name, string Description, string Price)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             new AdminRepository().addproduct(Name, Description, Price);
 
-            return RedirectToAction("Products", "Admin", new { name = "1234" });
+            return RedirectToAction("Products", "Admin");
         }
 
         [HttpPost]
         public ActionResult DelProduct(string Name)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
 
             new AdminRepository().delproduct(Name);
-            return RedirectToAction("Products", "Admin", new { name = "1234" });
+            return RedirectToAction("Products", "Admin");
         }
 
 

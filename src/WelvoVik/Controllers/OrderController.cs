@@ -18,7 +18,13 @@ namespace WelvoVik.Controllers
     {
 
 
-        public static List<OrderData> order = new List<OrderData>();
+        // each customer's cart, kept in the customer's session
+        public static List<OrderData> order
+        {
+            get { return (List<OrderData>)System.Web.HttpContext.Current.Session["order"] ?? (order = new List<OrderData>()); }
+            set { System.Web.HttpContext.Current.Session["order"] = value; }
+        }
+        static readonly object placing = new object();
 
         public ActionResult OrderMain(string are)
         {
@@ -69,7 +75,9 @@ namespace WelvoVik.Controllers
         public JsonResult PlaceOrder(string name, string phone, string address, string area,string subtotal,string dfee,string tax,string totalamount)
         {
            
-            int id = new ItemsToOrder().placeorder(name, phone, address,area,subtotal,dfee,tax,totalamount);
+            int id;
+            lock (placing) // one order at a time, so that no two take the same item and bill ids
+                id = new ItemsToOrder().placeorder(name, phone, address,area,subtotal,dfee,tax,totalamount);
 
             return Json(id, JsonRequestBehavior.AllowGet);
         }

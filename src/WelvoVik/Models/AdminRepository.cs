@@ -89,6 +89,7 @@ namespace WelvoVik.Models
             
 
             var items = from x in database.Products
+                        orderby x.Id
                         select x;
 
             int id = 0;

@@ -86,15 +86,17 @@ namespace WelvoVik.Models
             model.Orders.Add(order);
             model.SaveChanges();
 
-            Order x = model.Orders.Select(x1 => x1).ToList().Last();
+            Order x = order; // saved above, so it holds its new id
 
             int orderid = 0;
 
 
             var orderproduct = from a in model.OrderProducts
+                               orderby a.Id
                                select a;
 
             var bill = from a in model.Bills
+                       orderby a.Id
                        select a;
 
             int orderproductcount = 0;
