@@ -66,7 +66,7 @@ for a in chstatus/$order chstatus/$order RemoveCompleted "AddProduct -d Name=Man
 done
 check "a visitor changes no order or product" "$(db "SELECT string_agg(\"Status\", ',' ORDER BY \"Id\") FROM \"Orders\";
   SELECT string_agg(\"Name\", ',') FROM \"Products\" WHERE \"Name\" IN ('Mandi', 'Mansaf')")" $'incomplete,incomplete\nMansaf'
-check "the chart follows the ordered items" "$(get "/Admin/Chart?name=1234" | grep -o '[A-Za-z]*: [0-9]*&deg;' | tr '\n' ' ')" \
+check "the chart follows the ordered items" "$(get /Admin/Chart | grep -o '[A-Za-z]*: [0-9]*&deg;' | tr '\n' ' ')" \
   "Meals: 180&deg; Drinks: 90&deg; Desserts: 90&deg; "
 for s in delivered complete complete; do
   get "/Admin/chstatus/$order" >/dev/null
