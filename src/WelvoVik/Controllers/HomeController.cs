@@ -108,7 +108,7 @@ namespace WelvoVik.Controllers
         [HttpPost]
         public ActionResult Ordering(string area)
         {
-            return RedirectToAction("OrderMain","Order",new{name="Order",name1="OrderMain",are=area});
+            return RedirectToAction("OrderMain","Order",new{name="Order",name1="OrderMain",area=area});
         }
 
 

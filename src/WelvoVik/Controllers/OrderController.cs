@@ -26,10 +26,10 @@ namespace WelvoVik.Controllers
         }
         static readonly object placing = new object();
 
-        public ActionResult OrderMain(string are)
+        public ActionResult OrderMain(string area)
         {
 
-            if (are == null)
+            if (area == null)
                 return RedirectToAction("Index", "Home", null);
             else
             {
@@ -54,10 +54,10 @@ namespace WelvoVik.Controllers
 
             items_and_type.li = items;
             items_and_type.pr = proType;
-            items_and_type.area = are;
-            items_and_type.deliveryfee = new ItemsToOrder().getDeliveryFee(are);
+            items_and_type.area = area;
+            items_and_type.deliveryfee = new ItemsToOrder().getDeliveryFee(area);
 
-            items_and_type.deliverytime = new ItemsToOrder().getDeliverytime(are);
+            items_and_type.deliverytime = new ItemsToOrder().getDeliverytime(area);
 
             return View(items_and_type);
             }
