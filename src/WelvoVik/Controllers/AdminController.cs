@@ -21,11 +21,11 @@ namespace WelvoVik.Controllers
         {
             if (IsAdmin(name))
             {
-                List<Order> orderproducts = new List<Order>();
+                List<Order> orders = new List<Order>();
 
-                orderproducts = new AdminRepository().getallproducts();
+                orders = new AdminRepository().getallorders();
 
-                return View(orderproducts);
+                return View(orders);
             }
             else
             {

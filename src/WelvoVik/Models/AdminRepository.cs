@@ -7,7 +7,7 @@ namespace WelvoVik.Models
 {
     public class AdminRepository:IAdminRepository
     {
-        public List<Order> getallproducts()
+        public List<Order> getallorders()
         {
             BriraTorDataBaseEntities1 database = new BriraTorDataBaseEntities1();
             var orderlist = from x in database.Orders
