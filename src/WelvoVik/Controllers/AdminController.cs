@@ -10,9 +10,9 @@ namespace WelvoVik.Controllers
     public class AdminController : Controller
     {
         // the password (a setting) is posted once, from the layout's form; the session then keeps the admin signed in
-        private bool IsAdmin(string name)
+        private bool IsAdmin(string password)
         {
-            if (Request.HttpMethod == "POST" && name == ConfigurationManager.AppSettings["AdminPassword"])
+            if (Request.HttpMethod == "POST" && password == ConfigurationManager.AppSettings["AdminPassword"])
                 Session["admin"] = true;
             return Session["admin"] != null;
         }
