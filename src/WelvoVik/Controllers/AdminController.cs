@@ -46,7 +46,7 @@ namespace WelvoVik.Controllers
                 double total = double.Parse(list[0]) + double.Parse(list[1]) + double.Parse(list[2]);
                 if (total == 0) total = 1; // nothing sold yet: every angle stays 0
                 //define scale
-                double scale = 1 * 360;
+                double scale = 360;
                 //count singe chart (pixel/item)
                 double angleA_double = double.Parse(list[0]) / total * scale;
                 double angleB_double = double.Parse(list[1]) / total * scale;
