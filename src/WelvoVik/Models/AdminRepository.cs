@@ -59,9 +59,9 @@ namespace WelvoVik.Models
 
         public void chstatus(string id)
         {
-            int o=int.Parse(id);
+            int orderId=int.Parse(id);
             BriraTorDataBaseEntities1 database = new BriraTorDataBaseEntities1();
-            var order = database.Orders.First(x => x.Id == o);
+            var order = database.Orders.First(x => x.Id == orderId);
 
             if (order.Status.Equals("incomplete"))
             {
@@ -115,11 +115,11 @@ namespace WelvoVik.Models
         public void delproduct(string name)
         {
              BriraTorDataBaseEntities1 db = new BriraTorDataBaseEntities1();
-             var ftt = from x in db.Products
+             var products = from x in db.Products
                       where x.Name.Equals(name)
                       select x;
 
-            foreach(Product i in ftt)
+            foreach(Product i in products)
                 db.Products.Remove(i);
 
             db.SaveChanges();
