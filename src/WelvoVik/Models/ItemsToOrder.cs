@@ -86,9 +86,7 @@ namespace WelvoVik.Models
             model.Orders.Add(order);
             model.SaveChanges();
 
-            Order x = order; // saved above, so it holds its new id
-
-            int orderid = 0;
+            int productid = 0;
 
 
             var orderproduct = from a in model.OrderProducts
@@ -140,12 +138,12 @@ namespace WelvoVik.Models
 
                 foreach (Product pro in products)
                 {
-                    orderid = pro.Id;
+                    productid = pro.Id;
                 }
                 OrderProduct ordpro = new OrderProduct();
                 ordpro.Id = orderproductcount;
-                ordpro.OrderId = x.Id;
-                ordpro.ProductId = orderid;
+                ordpro.OrderId = order.Id;
+                ordpro.ProductId = productid;
                 orderproductcount++;
                 model2.OrderProducts.Add(ordpro);
 
@@ -154,14 +152,14 @@ namespace WelvoVik.Models
 
             Bill bill1 = new Bill();
             bill1.Id = billcount;
-            bill1.OrderId = x.Id;
+            bill1.OrderId = order.Id;
             bill1.Tax = tax;
             bill1.TotalAmount = totalamount;
             bill1.Discount = "0";
             bill1.Subtotal = (int.Parse(subtotal) + int.Parse(dfee)).ToString();
             model2.Bills.Add(bill1);
             model2.SaveChanges();
-            return x.Id;
+            return order.Id;
         }
 
         public string orderstatus(string id)
