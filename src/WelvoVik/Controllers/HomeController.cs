@@ -38,21 +38,21 @@ namespace WelvoVik.Controllers
 
         public JsonResult checkOrder(string orderid)
         {
-            string yes = "";
+            string status = "";
 
             int x = 0;
 
             if (int.TryParse(orderid, out x))
             {
-                yes = new ItemsToOrder().orderstatus(orderid);
+                status = new ItemsToOrder().orderstatus(orderid);
             }
             else
             {
-                yes = "false";
+                status = "false";
             }
 
 
-            return Json(yes, JsonRequestBehavior.AllowGet);
+            return Json(status, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult Index1()

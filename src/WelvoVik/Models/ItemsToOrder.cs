@@ -164,7 +164,7 @@ namespace WelvoVik.Models
 
         public string orderstatus(string id)
         {
-            string it = "";
+            string status = "";
             int ids = int.Parse(id);
             var model = new BriraTorDataBaseEntities1();
             var odr = from s in model.Orders
@@ -175,13 +175,13 @@ namespace WelvoVik.Models
             foreach(Order odrr in odr)
             {
                 flag = 1;
-                it = odrr.Status;
+                status = odrr.Status;
             }
             if(flag==0)
             {
-                it = "false";
+                status = "false";
             }
-            return it;
+            return status;
         }
 
     }
