@@ -114,13 +114,13 @@ namespace WelvoVik.Controllers
 
         public JsonResult EmailsCheck(string name)
         {
-            bool email = false;
+            bool subscribed = false;
 
             EmailModel mailer = new EmailModel();
 
-            email = mailer.checkemail(name);
+            subscribed = mailer.checkemail(name);
 
-            return Json(email, JsonRequestBehavior.AllowGet);
+            return Json(subscribed, JsonRequestBehavior.AllowGet);
         }
         
     }
