@@ -52,8 +52,8 @@ namespace WelvoVik.Controllers
 
             TypeAndItems items_and_type = new TypeAndItems();
 
-            items_and_type.li = items;
-            items_and_type.pr = proType;
+            items_and_type.items = items;
+            items_and_type.productTypes = proType;
             items_and_type.area = area;
             items_and_type.deliveryfee = new ItemsToOrder().getDeliveryFee(area);
 

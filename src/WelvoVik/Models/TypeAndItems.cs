@@ -5,8 +5,8 @@ namespace WelvoVik.Models
 {
     public class TypeAndItems
     {
-        public List<ItemsToOrder> li;
-        public List<ProductType> pr;
+        public List<ItemsToOrder> items;
+        public List<ProductType> productTypes;
 
         public string area;
         public string deliveryfee;
